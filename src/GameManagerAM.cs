@@ -65,7 +65,7 @@ public class GameManagerAM : MonoBehaviour
         Level_Complection.SetActive(true);
        
         // Key is "level" plus the next level number, e.g. selected_Level 3 writes "level4".
-        PlayerPrefsX.SetBool("level" + (GameManager.Instance.selected_Level + 1), false);
+        PlayerPrefsX.SetBool("level" + (GameManager.Instance.selected_Level + 1), true);
         // Scaled wait; it only elapses because gamestop is still false here.
         yield return new WaitForSeconds(2);
         gamestop = true;

@@ -15,6 +15,7 @@ public class lookat : MonoBehaviour {
 	void Start () {
         anim = gameObject.GetComponent<Animator>();
         AS = gameObject.GetComponent<AudioSource>();
+        SetScene();
 
     }
 	
