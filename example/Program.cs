@@ -61,15 +61,15 @@ public class Program
             {
                 button.Invoke(script, null);
             }
-            else if (GameObject.Find(line) != null)
+            else if (GameObject.Find(line) is GameObject target)
             {
-                GameObject.Find(line).SetActive(false);
+                target.SetActive(false);
             }
             else
             {
                 Console.WriteLine("Nothing here is called " + line);
             }
-            var shown = GameObject.scene.Where(o => o.activeSelf).Select(o => o.name + (o.GetComponent<Text>() == null ? "" : " \"" + o.GetComponent<Text>().text + "\""));
+            var shown = GameObject.scene.Where(o => o.activeSelf).Select(o => o.name + (o.GetComponent<Text>() is Text text ? " \"" + text.text + "\"" : ""));
             Console.WriteLine(string.Join(", ", shown) + " | timeScale " + Time.timeScale + " | volume " + AudioListener.volume);
         }
     }
