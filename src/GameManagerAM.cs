@@ -79,7 +79,7 @@ public class GameManagerAM : MonoBehaviour
         // showing.
         GameObject.Find("Paus_Panel").SetActive(false);
         gamestop = false;
-        MonoBehaviour.print("Resume");
+        print("Resume");
     }
 
     public void ReStart()
@@ -118,7 +118,7 @@ public class GameManagerAM : MonoBehaviour
     {
         gamestop = false;
         Application.LoadLevel("MainMenu");
-        MonoBehaviour.print("Exit");
+        print("Exit");
     }
 
     public void Game_Start()
@@ -130,7 +130,7 @@ public class GameManagerAM : MonoBehaviour
 
     public void Game_Failed()
     {
-        MonoBehaviour.print("khoti k bachy");
+        print("khoti k bachy");
         StartCoroutine(No_Level_Clear());
     }
 
