@@ -44,8 +44,7 @@ public class main_menu_script : MonoBehaviour
     {
         yield return new WaitForSeconds(3);
 
-        AsyncOperation asyn = SceneManager.LoadSceneAsync("Level_Selection");
-        yield return asyn;
+        yield return SceneManager.LoadSceneAsync("Level_Selection");
     }
 
     public void RateUS()
